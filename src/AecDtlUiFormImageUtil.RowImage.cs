@@ -18,15 +18,10 @@ namespace Autodesk.ADT.AecDtlDbUI.Forms
                 return null;
             }
 
-            string szPicture = db.GetComponentRowPicture(oComponent, rowID);
-            string szImagesPath = GetGroupImagesPath(db, oComponent.ParentGroupId);
-            if (szPicture == null || szPicture.Length == 0 || szImagesPath == null)
-            {
-                return null;
-            }
-
-            string szPath = System.IO.Path.Combine(szImagesPath, szPicture);
-            if (!System.IO.File.Exists(szPath))
+            // The row's picture is looked for where the component's own would be.
+            oComponent.Picture = db.GetComponentRowPicture(oComponent, rowID);
+            string szPath = GetComponentImagePath(db, oComponent);
+            if (szPath == null)
             {
                 return null;
             }

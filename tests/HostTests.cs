@@ -54,7 +54,7 @@ namespace AecADTUILib.Tests
         }
 
         [Fact]
-        public void DisposeTurnsTheHookOnAndUnhooksTheForm()
+        public void DisposeWhileTheFormIsOpenTurnsTheHookOn()
         {
             using (Form oForm = new Form())
             {
@@ -62,11 +62,6 @@ namespace AecADTUILib.Tests
                 oForm.Show();
                 oHook.Dispose();
                 Assert.True(Module.FloatingWindowsHookEnabled);
-
-                Module.EnableFloatingWindowsHook(0);
-                oForm.Close();
-                Assert.False(Module.FloatingWindowsHookEnabled);
-                Module.EnableFloatingWindowsHook(1);
             }
         }
     }

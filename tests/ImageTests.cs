@@ -62,7 +62,7 @@ namespace AecADTUILib.Tests
         }
 
         [Fact]
-        public void GroupWithPictureMissingOnDiskTakesAncestorsWithAncestorsPathKey()
+        public void GroupWithPictureMissingOnDiskTakesItsAncestorsPicture()
         {
             Assert.Equal(m_oData.Image("root.png"), m_oImages.FindImage(m_oData.Db, m_oData.Db.GetGroup(2)));
         }
@@ -74,7 +74,7 @@ namespace AecADTUILib.Tests
         }
 
         [Fact]
-        public void ComponentImageIsItsOwnPictureInItsParentGroupsFolder()
+        public void ComponentImageIsItsOwnPictureInTheFolderOfItsParentGroupsAncestorsPathKey()
         {
             Assert.Equal(m_oData.Image("comp.png"), m_oImages.FindImage(m_oData.Db, m_oData.Db.GetComponent(10)));
         }
