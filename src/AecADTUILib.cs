@@ -42,14 +42,11 @@ namespace Autodesk.ADT.AecDtlDbUI.Forms
                     System.Reflection.ParameterInfo[] apmi = method.GetParameters();
                     if (apmi.Length == 1 && apmi[0].ParameterType == typeof(System.Object))
                     {
-                        System.IntPtr pIDisp = System.IntPtr.Zero;
                         // Gets the host application object from its IDispatch pointer so it can be
                         // handed to the add-in as a plain object.
-                        pIDisp = new System.IntPtr(Module.AcadGetIDispatch(1));
+                        System.IntPtr pIDisp = new System.IntPtr(Module.AcadGetIDispatch(1));
                         object acadApp = System.Runtime.InteropServices.Marshal.GetObjectForIUnknown(pIDisp);
-                        object[] funcParameters = new object[1];
-                        funcParameters[0] = acadApp;
-                        method.Invoke(null, funcParameters);
+                        method.Invoke(null, new object[] { acadApp });
                         return;
                     }
                 }
