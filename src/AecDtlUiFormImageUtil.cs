@@ -38,8 +38,8 @@ namespace Autodesk.ADT.AecDtlDbUI.Forms
         /// </summary>
         public virtual string GetDbImagePath(ComponentDbManager db)
         {
-            FingerprintDataManager manager = new FingerprintDataManager((DataBaseAccessManagerBase)db);
-            Autodesk.ADT.AecDtlDbLib.Data.DtlDbFingerprint oFingerprint = (manager.GetFingerprint(1));
+            FingerprintDataManager manager = new FingerprintDataManager(db);
+            Autodesk.ADT.AecDtlDbLib.Data.DtlDbFingerprint oFingerprint = manager.GetFingerprint(1);
 
             if (oFingerprint == null)
             {
